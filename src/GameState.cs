@@ -1,0 +1,14 @@
+/// <summary>
+/// Game states; GAME_PLAY is the one passed when showing an ad at level start.
+/// </summary>
+public enum GameState
+{
+	MENU = 1,
+	GAME_PLAY = 2,
+	LEVEL_COMPLETE = 3,
+	LEVEL_FAIL = 4,
+	SETTINGS = 5,
+	STORE_PAGE = 6,
+	LEVEL_SELECTION = 7,
+	OTHERS = 8
+}
