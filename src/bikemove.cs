@@ -44,7 +44,8 @@ public class bikemove: MonoBehaviour
 			accelarate=false;
 			brake=false;
 		// timeScale is global and stays at 0 after a finish or a fall, so it is restored for the
-		// new scene.
+		// new scene, unless camer has just stopped it under the help screen.
+		if(!VehSelection.fromvehicle)
 		Time.timeScale=1;
 		}
 	

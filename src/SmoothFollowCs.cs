@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class SmoothFollowCs : MonoBehaviour {
+	public static bool savePoint1;
+}
