@@ -161,8 +161,8 @@ public static class Scenes
 		fill.refObject = Make("fillRef", new Vector3(100, -0.5f, 0));
 
 		Picture("pauseScreen", 0.25f, 0.25f, 0, 0);
-		Picture("helpScreen", 0.08f, 0.1f, 0, 0);
-		Picture("helpClose", 0.85f, 0.8f, 48, 48);
+		GUITexture help = Picture("helpScreen", 0.08f, 0.1f, 0, 0);
+		Picture("helpClose", 0.85f, 0.8f, 48, 48).transform.parent = help.transform;
 		Picture("savePointText", 0.8f, 0.7f, 0, 0);
 		Label("Time", 0.02f, 0.95f, string.Empty);
 		Label("speed", 0.02f, 0.9f, string.Empty);

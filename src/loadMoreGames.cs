@@ -64,6 +64,7 @@ public class loadMoreGames : MonoBehaviour {
 		
 		imageIsAvailable = true;
 		guiTexture.texture = www2.texture;
+		closemoregames.enableClose();
 		}
 
     }
