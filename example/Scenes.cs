@@ -138,6 +138,7 @@ public static class Scenes
 		Make("playerPoint", new Vector3(0, 1, 0));
 		Gate("cam1", 10);
 		Gate("SavePoint1", 40);
+		Gate("circle", 100);
 		Gate("cam2", 110);
 		Gate("Finish", 130);
 

@@ -474,11 +474,11 @@ namespace UnityEngine
 
 		public bool isGrounded { get { WheelHit hit; return GetGroundHit(out hit); } }
 
-		/// <summary>A ray down the wheel's own up axis meets a collider of another object within suspensionDistance + radius.</summary>
+		/// <summary>A ray down the wheel's own up axis meets a collider of another object, not of its own Rigidbody, within suspensionDistance + radius.</summary>
 		public bool GetGroundHit(out WheelHit hit)
 		{
 			RaycastHit ray;
-			bool grounded = Physics.Cast(transform.TransformPoint(center), -transform.up, suspensionDistance + radius, gameObject, out ray);
+			bool grounded = Physics.Cast(transform.TransformPoint(center), -transform.up, suspensionDistance + radius, this, out ray);
 			hit = new WheelHit { collider = ray.collider, point = ray.point };
 			return grounded;
 		}
@@ -510,13 +510,13 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { return Cast(ray.origin, ray.direction, distance, null, out hitInfo); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) { return Cast(origin, direction, distance, null, out hitInfo); }
 
-		/// <summary>The nearest box, other than those of ignore, that the ray enters within distance.</summary>
-		internal static bool Cast(Vector3 origin, Vector3 direction, float distance, GameObject ignore, out RaycastHit hit)
+		/// <summary>The nearest box that the ray enters within distance, leaving out those of the wheel's object and Rigidbody.</summary>
+		internal static bool Cast(Vector3 origin, Vector3 direction, float distance, WheelCollider wheel, out RaycastHit hit)
 		{
 			hit = new RaycastHit();
 			direction = direction.normalized;
 			bool found = false;
-			foreach (Collider box in Host.Colliders().Where(c => c.gameObject != ignore))
+			foreach (Collider box in Host.Colliders().Where(c => wheel == null || (c.gameObject != wheel.gameObject && (wheel.Body == null || c.Body != wheel.Body))))
 			{
 				float near = float.NegativeInfinity, far = float.PositiveInfinity;
 				for (int k = 0; k < 3; k++)
