@@ -85,10 +85,11 @@ public static class Program
 				Host.Run(1);
 				return null;
 			case "put":
-				GameObject target = GameObject.Find(string.Join(" ", words.Skip(1).Take(words.Length - 4)));
+				string placed = string.Join(" ", words.Skip(1).Take(words.Length - 4));
+				GameObject target = GameObject.Find(placed);
 				if (target == null)
 				{
-					return "no object " + string.Join(" ", words.Skip(1).Take(words.Length - 4));
+					return "no object " + placed;
 				}
 				target.transform.position = Numbers(words, words.Length - 3);
 				Host.Run(1);
@@ -138,13 +139,15 @@ public static class Program
 	/// </summary>
 	static string Hold(string name, int frames, bool touch)
 	{
-		if (GameObject.Find(name) == null)
+		GameObject target = GameObject.Find(name);
+		if (target == null)
 		{
 			return "no object " + name;
 		}
-		for (int i = 0; i < frames && GameObject.Find(name) != null; i++)
+		// Found again each frame: a scene load on the way ends the hold.
+		for (int i = 0; i < frames && target != null; i++, target = GameObject.Find(name))
 		{
-			Vector3 point = ScreenPoint(GameObject.Find(name));
+			Vector3 point = ScreenPoint(target);
 			if (touch)
 			{
 				Host.Touch(point);

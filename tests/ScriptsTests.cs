@@ -64,14 +64,12 @@ public class ScriptsTests
 		return bike;
 	}
 
+	/// <summary>
+	/// Presses a GUI button of the last frame through the example's command reader.
+	/// </summary>
 	static void Click(string label)
 	{
-		Rect r = Host.Buttons.First(b => b.Value == label).Key;
-		Vector3 point = new Vector3(r.x + r.width / 2, Screen.height - r.y - r.height / 2, 0);
-		Host.Mouse(point, true);
-		Host.Run(1);
-		Host.Mouse(point, false);
-		Host.Run(1);
+		Program.Execute("press " + label);
 	}
 
 	static void Hold(KeyCode key, int frames)

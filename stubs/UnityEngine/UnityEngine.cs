@@ -516,12 +516,14 @@ namespace UnityEngine
 			hit = new RaycastHit();
 			direction = direction.normalized;
 			bool found = false;
-			foreach (Collider box in Host.Colliders().Where(c => wheel == null || (c.gameObject != wheel.gameObject && (wheel.Body == null || c.Body != wheel.Body))))
+			Rigidbody own = wheel == null ? null : wheel.Body;
+			foreach (Collider box in Host.Colliders().Where(c => wheel == null || (c.gameObject != wheel.gameObject && (own == null || c.Body != own))))
 			{
 				float near = float.NegativeInfinity, far = float.PositiveInfinity;
+				Vector3 min = box.Min, max = box.Max;
 				for (int k = 0; k < 3; k++)
 				{
-					float o = origin[k], d = direction[k], lo = box.Min[k], hi = box.Max[k];
+					float o = origin[k], d = direction[k], lo = min[k], hi = max[k];
 					if (Math.Abs(d) < 1e-7f)
 					{
 						far = o < lo || o > hi ? float.NegativeInfinity : far;
@@ -821,6 +823,7 @@ namespace UnityEngine
 		static HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
 		static Collider pressed;
 		static int frame;
+		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
 		class Routine
 		{
@@ -945,7 +948,7 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour m in Live())
 			{
-				if (m.started && m.enabled && m.gameObject.activeInHierarchy && objects.Contains(m.gameObject))
+				if (m.started && m.enabled && m.gameObject.activeInHierarchy)
 				{
 					Call(m, message);
 				}
@@ -992,11 +995,17 @@ namespace UnityEngine
 		/// <summary>Calls a script's method by name, whatever its access; an exception is logged, as the engine does.</summary>
 		internal static object Call(MonoBehaviour target, string name, params object[] args)
 		{
-			MethodInfo method = null;
-			for (Type t = target.GetType(); method == null && t != typeof(MonoBehaviour); t = t.BaseType)
+			// Looked up once a script type, message and argument count: every frame sends each message to every script.
+			string key = target.GetType().FullName + "." + name + "/" + args.Length;
+			MethodInfo method;
+			if (!methods.TryGetValue(key, out method))
 			{
-				method = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-					.FirstOrDefault(mi => mi.Name == name && mi.GetParameters().Length == args.Length);
+				for (Type t = target.GetType(); method == null && t != typeof(MonoBehaviour); t = t.BaseType)
+				{
+					method = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.FirstOrDefault(mi => mi.Name == name && mi.GetParameters().Length == args.Length);
+				}
+				methods[key] = method;
 			}
 			try
 			{
@@ -1043,7 +1052,7 @@ namespace UnityEngine
 		{
 			foreach (Routine r in routines.ToArray())
 			{
-				if (r.frame < frame && Time.time >= r.until && objects.Contains(r.owner.gameObject) && !Advance(r))
+				if (r.frame < frame && Time.time >= r.until && !Advance(r))
 				{
 					routines.Remove(r);
 				}
@@ -1102,17 +1111,17 @@ namespace UnityEngine
 			}
 
 			List<Collider> boxes = Colliders().ToList();
+			Vector3[] min = boxes.Select(c => c.Min).ToArray(), max = boxes.Select(c => c.Max).ToArray();
+			Rigidbody[] bodies = boxes.Select(c => c.Body).ToArray();
 			HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>();
 			for (int i = 0; i < boxes.Count; i++)
 			{
 				for (int j = i + 1; j < boxes.Count; j++)
 				{
-					Collider a = boxes[i], b = boxes[j];
-					Rigidbody ra = a.Body, rb = b.Body;
-					bool overlap = a.Min.x < b.Max.x && b.Min.x < a.Max.x && a.Min.y < b.Max.y && b.Min.y < a.Max.y && a.Min.z < b.Max.z && b.Min.z < a.Max.z;
-					if ((ra != null || rb != null) && ra != rb && overlap)
+					bool overlap = min[i].x < max[j].x && min[j].x < max[i].x && min[i].y < max[j].y && min[j].y < max[i].y && min[i].z < max[j].z && min[j].z < max[i].z;
+					if ((bodies[i] != null || bodies[j] != null) && bodies[i] != bodies[j] && overlap)
 					{
-						now.Add(new KeyValuePair<Collider, Collider>(a, b));
+						now.Add(new KeyValuePair<Collider, Collider>(boxes[i], boxes[j]));
 					}
 				}
 			}
