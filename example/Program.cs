@@ -7,7 +7,7 @@ using UnityEngine;
 
 public static class Program
 {
-	const string Help = "commands: press LABEL | press #N | mouse OBJECT [FRAMES] | touch OBJECT [FRAMES] | key KEY [FRAMES] | tilt X Y Z | put OBJECT X Y Z | wait FRAMES";
+	const string Help = "commands: press LABEL | press #N | mouse OBJECT [FRAMES] | touch OBJECT [FRAMES] | key KEY [FRAMES] | tilt X Y Z | put OBJECT X Y Z | wait FRAMES | load SCENE | show OBJECT";
 
 	static void Main()
 	{
@@ -39,16 +39,16 @@ public static class Program
 		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
 		Console.SetOut(log);
-		string error;
+		string answer;
 		try
 		{
-			error = Perform(line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+			answer = Perform(line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
 		}
 		finally
 		{
 			Console.SetOut(console);
 		}
-		return (error == null ? string.Empty : error + "\n") + Report(log.ToString());
+		return (answer == null ? string.Empty : answer + "\n") + Report(log.ToString());
 	}
 
 	static string Perform(string[] words)
@@ -97,6 +97,14 @@ public static class Program
 			case "wait":
 				Host.Run(int.Parse(words[1]));
 				return null;
+			case "load":
+				Application.LoadLevel(words[1]);
+				Host.Run(1);
+				return string.Equals(Application.loadedLevelName, words[1], StringComparison.OrdinalIgnoreCase) ? null : "no scene " + words[1];
+			case "show":
+				string shown = string.Join(" ", words.Skip(1));
+				GameObject found = GameObject.Find(shown);
+				return found == null ? "no object " + shown : shown + " at " + found.transform.position + ", up " + found.transform.up;
 		}
 		return Help;
 	}

@@ -25,6 +25,12 @@ public static class Scenes
 			string name = "monsterbike_truck" + i;
 			Host.AddPrefab(name, () => Truck(name));
 		}
+		Host.AddScene("bikemove_3", Bikemove3);
+		Host.AddScene("newbike", () => Fit(Body().AddComponent<newbike>()));
+		Host.AddScene("newbikecopy", () => Fit(Body().AddComponent<newbikecopy>()));
+		Host.AddScene("newbike1", Newbike1);
+		Host.AddScene("multitouchdemo", Multitouchdemo);
+		Host.AddScene("savedata", () => new GameObject("save").AddComponent<savedata>());
 	}
 
 	static GameObject Make(string name, Vector3 localPosition, Transform parent = null)
@@ -211,5 +217,65 @@ public static class Scenes
 		GameObject wheel = Box(Make(name, new Vector3(x, -0.5f, 0), body.transform), new Vector3(1.1f, 1.1f, 1.1f));
 		wheel.transform.localRotation = Quaternion.Euler(0, 90, 0);
 		return wheel.AddComponent<WheelCollider>();
+	}
+
+	/// <summary>
+	/// Ground along +x, and a "body" with a Rigidbody and its centre of mass "CoM", for the scripts' own scenes.
+	/// </summary>
+	static GameObject Body()
+	{
+		Box(Make("ground", new Vector3(0, -0.5f, 0)), new Vector3(400, 1, 20));
+		GameObject body = Box(Make("body", new Vector3(0, 1, 0)), new Vector3(1, 1, 1));
+		body.AddComponent<Rigidbody>();
+		Make("CoM", new Vector3(0, -0.3f, 0), body.transform);
+		return body;
+	}
+
+	/// <summary>
+	/// Gives a bike script (newbike, newbikecopy, newbike1) its centre of mass, wheels and wheel meshes.
+	/// </summary>
+	static dynamic Fit(dynamic bike)
+	{
+		GameObject body = bike.gameObject;
+		bike.CoM = GameObject.Find("CoM").transform;
+		bike.WheelF = Wheel("front wheel", 1.2f, body);
+		bike.WheelR = Wheel("rear wheel", -1.2f, body);
+		bike.WFmesh = Make("front mesh", Vector3.zero).transform;
+		bike.WRmesh = Make("rear mesh", Vector3.zero).transform;
+		return bike;
+	}
+
+	static void Bikemove3()
+	{
+		GameObject body = Body();
+		bikemove_3 truck = body.AddComponent<bikemove_3>();
+		truck.frontwheel = Wheel("front wheel", 1.2f, body);
+		truck.rearwheel = Wheel("rear wheel", -1.2f, body);
+		truck.gearratio = new float[] { 4, 3, 2 };
+		Gate("Finish", 40);
+	}
+
+	/// <summary>
+	/// multipletouch's pad covers the screen's lower right quarter; its touch boxes stand between the camera and the bike.
+	/// </summary>
+	static void Newbike1()
+	{
+		Camera(new Vector3(0, 3, -10));
+		Box(Make("Accelarate", new Vector3(1.5f, 2, -6)), new Vector3(1, 1, 1));
+		Box(Make("Left", new Vector3(-2, 2, -6)), new Vector3(1, 1, 1));
+		Box(Make("Right", new Vector3(-0.5f, 2, -6)), new Vector3(1, 1, 1));
+		Picture("pad", 0.5f, 0, 640, 360).gameObject.AddComponent<multipletouch>();
+		newbike1 bike = Fit(Body().AddComponent<newbike1>());
+		bike.inputValue = 100;
+		bike.MaxSpeed = 3;
+	}
+
+	static void Multitouchdemo()
+	{
+		multitouchdemo demo = new GameObject("demo").AddComponent<multitouchdemo>();
+		demo.buttonTurnRight = Picture("right", 0.9f, 0.1f, 0, 0);
+		demo.buttonTurnLeft = Picture("left", 0.75f, 0.1f, 0, 0);
+		demo.buttonDrive = Picture("drive", 0.1f, 0.1f, 0, 0);
+		demo.buttonDriveBackwards = Picture("back", 0.25f, 0.1f, 0, 0);
 	}
 }

@@ -37,6 +37,7 @@ public class PropsTests
 		Assert.Equal(-0.45f, carrier.position.y);
 		Play.Do("wait 150");
 		Assert.True(carrier.position.y >= 5);
+		Assert.Equal(carrier.position.y + 1.45f, Play.Find("body").transform.position.y, 3);
 		Assert.Equal(0.5f, Play.Find("frontGate").transform.position.y);
 	}
 

@@ -1,67 +1,20 @@
-using System;
-using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// The scripts that no scene of the example holds, each on an object of a scene that the test builds.
+/// The scripts that the game's scenes don't hold, each in the example's scene named after it.
 /// </summary>
 public class ScriptsTests
 {
-	static void Scene(Action build)
-	{
-		Time.timeScale = 1;
-		Host.AddScene("Test", build);
-		Application.LoadLevel("Test");
-		Host.Run(1);
-	}
-
-	static GameObject Make(string name, Vector3 position, Transform parent = null)
-	{
-		GameObject g = new GameObject(name);
-		g.transform.parent = parent;
-		g.transform.localPosition = position;
-		return g;
-	}
-
-	static GameObject Box(GameObject g, bool trigger = false)
-	{
-		g.AddComponent<Collider>().isTrigger = trigger;
-		return g;
-	}
-
 	/// <summary>
-	/// Ground along +x, and a body with a Rigidbody whose wheels face +x.
+	/// Opens the example's scene named after the script, as a user's `load` does.
 	/// </summary>
-	static GameObject Body(float y = 1)
+	static T Load<T>(string scene) where T : Object
 	{
-		Box(Make("ground", new Vector3(0, -0.5f, 0))).GetComponent<Collider>().size = new Vector3(400, 1, 20);
-		GameObject body = Box(Make("body", new Vector3(0, y, 0)));
-		body.AddComponent<Rigidbody>();
-		Make("CoM", new Vector3(0, -0.3f, 0), body.transform);
-		return body;
-	}
-
-	static WheelCollider Wheel(GameObject body, float x)
-	{
-		GameObject wheel = Make(x > 0 ? "front wheel" : "rear wheel", new Vector3(x, -0.5f, 0), body.transform);
-		wheel.transform.localRotation = Quaternion.Euler(0, 90, 0);
-		return wheel.AddComponent<WheelCollider>();
-	}
-
-	/// <summary>
-	/// Gives a bike script its centre of mass, wheels and wheel meshes.
-	/// </summary>
-	static dynamic Fit(dynamic bike, GameObject body)
-	{
-		bike.CoM = Play.Find("CoM").transform;
-		bike.WheelF = Wheel(body, 1.2f);
-		bike.WheelR = Wheel(body, -1.2f);
-		bike.WFmesh = Make("front mesh", Vector3.zero).transform;
-		bike.WRmesh = Make("rear mesh", Vector3.zero).transform;
-		return bike;
+		Play.Start();
+		Assert.Contains("scene: " + scene, Play.Do("load " + scene));
+		return Object.FindObjectOfType<T>();
 	}
 
 	/// <summary>
@@ -82,16 +35,7 @@ public class ScriptsTests
 	[Fact]
 	public void Bikemove3DrivesWhileSpaceIsHeldTurnsWithTiltAlwaysOffersResetAndFinishes()
 	{
-		bikemove_3 truck = null;
-		Scene(() =>
-		{
-			GameObject body = Body();
-			truck = body.AddComponent<bikemove_3>();
-			truck.frontwheel = Wheel(body, 1.2f);
-			truck.rearwheel = Wheel(body, -1.2f);
-			truck.gearratio = new float[] { 4, 3, 2 };
-			Box(Make("Finish", new Vector3(40, 1, 0)), true).GetComponent<Collider>().size = new Vector3(1, 10, 20);
-		});
+		bikemove_3 truck = Load<bikemove_3>("bikemove_3");
 		Assert.Contains(Host.Buttons, b => b.Value == "Reset");
 		Hold(KeyCode.Space, 30);
 		Assert.True(bikemove_3.accelarate);
@@ -117,14 +61,9 @@ public class ScriptsTests
 		Newbike<newbikecopy>();
 	}
 
-	static void Newbike<T>() where T : MonoBehaviour, new()
+	static void Newbike<T>() where T : MonoBehaviour
 	{
-		dynamic bike = null;
-		Scene(() =>
-		{
-			GameObject body = Body();
-			bike = Fit(body.AddComponent<T>(), body);
-		});
+		dynamic bike = Load<T>(typeof(T).Name);
 		WheelCollider front = bike.WheelF, rear = bike.WheelR;
 		Rigidbody body = front.transform.parent.rigidbody;
 		Assert.Equal(-0.3f, body.centerOfMass.y);
@@ -148,24 +87,9 @@ public class ScriptsTests
 	[Fact]
 	public void MultipletouchSetsNewbike1sFlagsSoItDrivesBelowMaxSpeedAndTiltsAtTiltvalue()
 	{
-		newbike1 bike = null;
-		Scene(() =>
-		{
-			Make("Main Camera", new Vector3(0, 3, -10)).tag = "MainCamera";
-			Play.Find("Main Camera").AddComponent<Camera>();
-			Box(Make("Accelarate", new Vector3(2, 1, 0)));
-			Box(Make("Left", new Vector3(-4, 1, 0)));
-			Box(Make("Right", new Vector3(-2, 1, 0)));
-			GUITexture pad = Make("pad", new Vector3(0.5f, 0, 0)).AddComponent<GUITexture>();
-			pad.pixelInset = new Rect(0, 0, 640, 360);
-			pad.gameObject.AddComponent<multipletouch>();
-			GameObject body = Body(20);
-			bike = Fit(body.AddComponent<newbike1>(), body);
-			bike.inputValue = 100;
-			bike.MaxSpeed = 3;
-		});
+		newbike1 bike = Load<newbike1>("newbike1");
 		Camera camera = Camera.main;
-		Host.Touch(camera.WorldToScreenPoint(new Vector3(-4, 1, 0)));
+		Host.Touch(camera.WorldToScreenPoint(Play.Find("Left").transform.position));
 		Host.Run(60);
 		Assert.True(multipletouch.left);
 		Assert.False(multipletouch.acc);
@@ -174,25 +98,18 @@ public class ScriptsTests
 		Host.Run(1);
 		Assert.False(multipletouch.left);
 
-		Host.Touch(camera.WorldToScreenPoint(new Vector3(2, 1, 0)));
+		Host.Touch(camera.WorldToScreenPoint(Play.Find("Accelarate").transform.position));
 		Host.Run(120);
 		Assert.True(newbike1.accelarate);
 		Assert.InRange(bike.currentSpeed, 2, 4);
+		Assert.True(bike.transform.position.x > 0);
 		Host.Touch(null);
 	}
 
 	[Fact]
 	public void MultitouchdemoSizesItsFourButtonsAndHoldsEachFlagWhileItsKeyOrTouchIsHeld()
 	{
-		multitouchdemo demo = null;
-		Scene(() =>
-		{
-			demo = new GameObject("demo").AddComponent<multitouchdemo>();
-			demo.buttonTurnRight = Make("right", new Vector3(0.9f, 0.1f, 0)).AddComponent<GUITexture>();
-			demo.buttonTurnLeft = Make("left", new Vector3(0.75f, 0.1f, 0)).AddComponent<GUITexture>();
-			demo.buttonDrive = Make("drive", new Vector3(0.1f, 0.1f, 0)).AddComponent<GUITexture>();
-			demo.buttonDriveBackwards = Make("back", new Vector3(0.25f, 0.1f, 0)).AddComponent<GUITexture>();
-		});
+		multitouchdemo demo = Load<multitouchdemo>("multitouchdemo");
 		Assert.Equal(new Rect(0, 0, 106, 106), demo.buttonDriveBackwards.pixelInset);
 		Host.Key(KeyCode.UpArrow, true);
 		Host.Key(KeyCode.LeftArrow, true);
@@ -221,11 +138,7 @@ public class ScriptsTests
 	public void SavedataReadsTheShippedXml()
 	{
 		Assert.True(Resources.Load("myxml", typeof(TextAsset)) is TextAsset);
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		Scene(() => new GameObject("save").AddComponent<savedata>());
-		Console.SetOut(console);
-		Assert.Equal(string.Empty, log.ToString());
+		Play.Start();
+		Assert.DoesNotContain("log:", Play.Do("load savedata"));
 	}
 }

@@ -471,6 +471,8 @@ namespace UnityEngine
 		public float radius = 0.5f;
 		public float suspensionDistance = 0.2f;
 		public float steerAngle, motorTorque, brakeTorque, rpm;
+		internal Collider ground;
+		internal Vector3 groundAt;
 
 		public bool isGrounded { get { WheelHit hit; return GetGroundHit(out hit); } }
 
@@ -1079,6 +1081,7 @@ namespace UnityEngine
 		{
 			float dt = Time.deltaTime;
 			Dictionary<Rigidbody, List<Vector3>> carried = new Dictionary<Rigidbody, List<Vector3>>();
+			Dictionary<Rigidbody, Vector3> lifted = new Dictionary<Rigidbody, Vector3>();
 			foreach (WheelCollider wheel in objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<WheelCollider>()).ToList())
 			{
 				wheel.rpm += wheel.motorTorque * dt;
@@ -1093,10 +1096,18 @@ namespace UnityEngine
 				{
 					carried[body] = new List<Vector3>();
 				}
-				if (wheel.isGrounded)
+				WheelHit hit;
+				if (wheel.GetGroundHit(out hit))
 				{
 					carried[body].Add(wheel.transform.forward * (wheel.rpm * 2 * (float)Math.PI * wheel.radius / 60));
+					// Ground that has moved since the last step, such as a lift, takes the body along by as much.
+					if (hit.collider == wheel.ground)
+					{
+						lifted[body] = hit.collider.transform.position - wheel.groundAt;
+					}
 				}
+				wheel.ground = hit.collider;
+				wheel.groundAt = hit.collider == null ? Vector3.zero : hit.collider.transform.position;
 			}
 			foreach (KeyValuePair<Rigidbody, List<Vector3>> pair in carried)
 			{
@@ -1107,7 +1118,8 @@ namespace UnityEngine
 					velocity += v / pair.Value.Count;
 				}
 				pair.Key.velocity = velocity;
-				pair.Key.transform.position += velocity * dt;
+				Vector3 lift;
+				pair.Key.transform.position += velocity * dt + (lifted.TryGetValue(pair.Key, out lift) ? lift : Vector3.zero);
 			}
 
 			List<Collider> boxes = Colliders().ToList();
