@@ -145,6 +145,7 @@ public static class Scenes
 		Gate("cam1", 10);
 		Gate("SavePoint1", 40);
 		Gate("circle", 100);
+		Gate("SavePoint2", 105);
 		Gate("cam2", 110);
 		Gate("Finish", 130);
 

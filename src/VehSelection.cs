@@ -94,10 +94,11 @@ public class VehSelection : MonoBehaviour
 		r.transform.RotateAround (new Vector3(0, 1, 0), 0.005f );
 		rotobj.transform.RotateAround (new Vector3(0, 1, 0), 0.005f );
 		
-		// This clears an unlock message left over from a locked truck once the lock button is
-		// hidden.
+		// This clears an unlock message left over from a locked truck, and shows the play button
+		// again, once the lock button is hidden.
 		if (!LockBtn.activeSelf) {
 			LevelLockInfo.text = string.Empty;
+			playbtn.SetActive(true);
 		}
 		
 		if( Input.GetMouseButtonDown( 0 ) )
@@ -208,16 +209,16 @@ public class VehSelection : MonoBehaviour
 						iTween.FadeTo(btn_prev.gameObject, iTween.Hash("alpha", 0, "time", 0, "delay", 0));
 						rotobj = truck1;
 						LockBtn.SetActive (false);
-						playbtn.SetActive(false);
+						playbtn.SetActive(true);
 					} 
-					// At index 0 the row goes to x 0 exactly. Otherwise it moves 30 to the right
-					// of where it is now, so going from index 2 (x -60) back to 1 gives -30.
+					// The row's x is -30 times the index, so going from index 2 (x -60) back to 1
+					// gives -30.
 					if(clickCount<1)
 					{
 						iTween.MoveTo(Bikes,iTween.Hash("x",(clickCount*increase),"time",0.5));
 					}
 					else
-					{iTween.MoveTo(Bikes,iTween.Hash("x",(Bikes.transform.position.x+increase),"time",0.5f));	}
+					{iTween.MoveTo(Bikes,iTween.Hash("x",(clickCount*-increase),"time",0.5f));	}
 				}
 
 				// The guard caps clickCount at 4, which is truck5.

@@ -31,8 +31,8 @@ public class bikemove: MonoBehaviour
 		public GUIText speedtext;
 		bool isfinish=false;
 		/// <summary>
-		/// This is static, so it survives scene loads. Each finish adds 1, so after the first
-		/// finish NEXT LEVEL loads "LEVEL2".
+		/// This is static, so it survives scene loads. A finish sets it to the level after
+		/// Motorcycle_Controller.CurrentLevel, so after Level1 NEXT LEVEL loads "LEVEL2".
 		/// </summary>
 		static public int levecompletecheck=1;
 		bool nextlevel=false;
@@ -152,6 +152,8 @@ public class bikemove: MonoBehaviour
 			{
 				if(GUI.Button(new Rect(Screen.width/3,Screen.height/3.5f,Screen.width/6,Screen.height/6),"NEXT LEVEL"))
 				{
+					Motorcycle_Controller.CurrentLevel=levecompletecheck;
+					camer.savePoint1=false;
 					Application.LoadLevel("LEVEL"+levecompletecheck);
 				}
 			}
@@ -169,7 +171,7 @@ public class bikemove: MonoBehaviour
 			if(col.gameObject.name=="Finish")
 			{
 				isfinish=true;
-				levecompletecheck++;
+				levecompletecheck=Motorcycle_Controller.CurrentLevel+1;
 			}
 		}
 		/// <summary>

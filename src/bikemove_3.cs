@@ -161,6 +161,8 @@ static public int levecompletecheck=1;
 			{
 				if(GUI.Button(new Rect(Screen.width/3,Screen.height/3.5f,Screen.width/6,Screen.height/6),"NEXT LEVEL"))
 				{
+					Motorcycle_Controller.CurrentLevel=levecompletecheck;
+					camer.savePoint1=false;
 					Application.LoadLevel("LEVEL"+levecompletecheck);
 				}
 				
@@ -180,7 +182,7 @@ static public int levecompletecheck=1;
 			if(col.gameObject.name=="Finish")
 			{
 				isfinish=true;
-				levecompletecheck++;
+				levecompletecheck=Motorcycle_Controller.CurrentLevel+1;
 			}
 		}
 		/// <summary>

@@ -106,9 +106,9 @@ public class camer : MonoBehaviour {
 
 		GameObject player2=(GameObject) Instantiate(Resources.Load(bikeToLoad));
 		
-		// With no save point the truck spawns at playerPoint; a set savePoint1 moves it to the
-		// saved position and clears the flag.
-		if(savePoint1==false && savePoint2==false)
+		// With no save point, or save points off, the truck spawns at playerPoint; a set savePoint1
+		// moves it to the saved position, and the flag is cleared once the camera is placed.
+		if(savePoint1==false || noSavePoints)
 		{
 		player2.transform.position = playerPoint.transform.position;
 		}
@@ -117,7 +117,6 @@ public class camer : MonoBehaviour {
 			if(savePoint1==true)
 			{
 				player2.transform.position = BodyTriggerCs.SavedPos;	
-				savePoint1=false;
 			}
 		}
 		
@@ -129,7 +128,7 @@ public class camer : MonoBehaviour {
 		// finished and the camera jumps straight into place.
 		if (camDelay > 500)
 		{
-			if (savePoint1 == true)
+			if (savePoint1 == true && noSavePoints == false)
 			{
 				transform.position = BodyTriggerCs.SavedPos;
 			}
@@ -138,6 +137,7 @@ public class camer : MonoBehaviour {
 				transform.position = CameraPos.transform.position;
 			}
 		}
+		savePoint1=false;
 	
 		PromiseAdsManager.Instance.ShowAd(GameState.GAME_PLAY);
 		

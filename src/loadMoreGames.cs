@@ -57,9 +57,9 @@ public class loadMoreGames : MonoBehaviour {
 		// if you are loading an ordinary image into a plane then replace
 		// guiTexture with renderer
 		Debug.Log("imageIsAvailable"+imageIsAvailable);
-		// The banner is shown only when the noadsdata pref is not "true"; imageIsAvailable stays
-		// false otherwise.
-		if(PlayerPrefs.GetString("noadsdata")!="true")
+		// The banner is shown only when the image loaded and the noadsdata pref is not "true";
+		// imageIsAvailable stays false otherwise.
+		if(PlayerPrefs.GetString("noadsdata")!="true" && www2.error==null)
 		{
 		
 		imageIsAvailable = true;

@@ -18,7 +18,7 @@ private float RotVal1;
 private float RotVal2;
 public float engrpm;
 private float MaxSpeed=50f;
-private float[] Gears = {2.7f,1.88f,2.2f,1.44f,1.11f,0.93f,0.63f};
+private float[] Gears = {2.7f,2.2f,1.88f,1.44f,1.11f,0.93f,0.63f};
 	
 	
 
@@ -43,9 +43,6 @@ rigidbody.centerOfMass= new Vector3(CoM.localPosition.x,CoM.localPosition.y,CoM.
 void Update()
 {
 	
-	// Adds extra downward force every rendered frame, so its strength depends on frame rate.
-	rigidbody.AddForce(mass*Physics.gravity);
-
 // Gear is chosen before torque is applied so the divisor below uses this frame's gear.
 shiftgears ();
 		// Keyboard axis torque is applied first; the touch and button branches below overwrite it
@@ -60,9 +57,8 @@ if(accelarate && !brake )
 		WheelR.brakeTorque=0f;
 		}
 		
-		// With neither flag set this zeroes motor torque, so the axis torque above only survives
-		// while brake is set.
-		if(!accelarate && !brake )
+		// With neither flag set and no axis input this zeroes motor torque.
+		if(!accelarate && !brake && Input.GetAxis("Vertical")==0)
 		{	
 		WheelF.motorTorque=0;
 		WheelR.motorTorque=0;
@@ -77,15 +73,18 @@ if(accelarate && !brake )
 			// zero.
 			WheelR.brakeTorque=mass/2;
 			
-			// Brake is cleared once handled, so one button press gives one braking frame of motor
-			// cut.
+			// Both flags are cleared once handled, so the motor stays cut until Accelarate is
+			// pressed again.
 			brake=false;
+			accelarate=false;
 		
 		}
 }
 
 void FixedUpdate()
 {
+	// Adds extra downward force every physics step.
+	rigidbody.AddForce(mass*Physics.gravity);
 		
 	// Pitch and roll control only acts while at least one wheel is off the ground.
 	if(WheelF.isGrounded && WheelR.isGrounded)

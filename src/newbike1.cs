@@ -45,7 +45,7 @@ public class newbike1 : MonoBehaviour {
 	
 	public float inputValue=1f;
 
-	private float[] Gears = {2.7f,1.88f,2.2f,1.44f,1.11f,0.93f,0.63f};
+	private float[] Gears = {2.7f,2.2f,1.88f,1.44f,1.11f,0.93f,0.63f};
 	
 	private float Torque=30f;
 	private float MaxTorque=30f;
@@ -110,12 +110,17 @@ public class newbike1 : MonoBehaviour {
 			}
 		}
 		
-		// Reverse is limited with a small fixed brake torque that is never released here.
+		// Reverse is limited with a small fixed brake torque, released again within the limit.
 		if(currentSpeed < -maxReverseSpeed)
 		{
 
 		WheelF.brakeTorque = 2;
 		WheelR.brakeTorque = 2;
+		}
+		else
+		{
+		WheelF.brakeTorque = 0;
+		WheelR.brakeTorque = 0;
 		}
 
 

@@ -18,7 +18,7 @@ private float RotVal1;
 private float RotVal2;
 public float engrpm;
 private float MaxSpeed=50f;
-private float[] Gears = {2.7f,1.88f,2.2f,1.44f,1.11f,0.93f,0.63f};
+private float[] Gears = {2.7f,2.2f,1.88f,1.44f,1.11f,0.93f,0.63f};
 	
 	
 
@@ -43,12 +43,9 @@ rigidbody.centerOfMass= new Vector3(CoM.localPosition.x,CoM.localPosition.y,CoM.
 void Update()
 {
 	
-	// Extra downward force each rendered frame, so it scales with frame rate.
-	rigidbody.AddForce(mass*Physics.gravity);
-
 // Gear is chosen first so the torque divisor uses this frame's gear.
 shiftgears ();
-		// Axis torque is overwritten below whenever neither flag or only accelerate is set.
+		// Axis torque is overwritten below whenever a flag is set.
 		WheelR.motorTorque= engtorque/Gears[currentgear]*Input.GetAxis("Vertical");
 		WheelF.motorTorque= engtorque/Gears[currentgear]*Input.GetAxis("Vertical");
 
@@ -59,7 +56,7 @@ if(accelarate && !brake )
 		WheelR.brakeTorque=0f;
 		}
 		
-		if(!accelarate && !brake )
+		if(!accelarate && !brake && Input.GetAxis("Vertical")==0)
 		{	
 		WheelF.motorTorque=0;
 		WheelR.motorTorque=0;
@@ -73,14 +70,18 @@ if(accelarate && !brake )
 			// Rear brake torque persists until accelerate without brake resets it to zero.
 			WheelR.brakeTorque=mass/2;
 			
-			// Cleared after one frame, so each press brakes for a single frame.
+			// Both flags are cleared after one frame, so the motor stays cut until the next
+			// Accelarate.
 			brake=false;
+			accelarate=false;
 		
 		}
 }
 
 void FixedUpdate()
 {
+	// Extra downward force each physics step.
+	rigidbody.AddForce(mass*Physics.gravity);
 		
 	// Air control only runs while at least one wheel is off the ground.
 	if(WheelF.isGrounded && WheelR.isGrounded)

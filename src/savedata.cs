@@ -10,13 +10,13 @@ public class savedata : MonoBehaviour
 	    	System.Xml.XmlDocument myXmlDocument = new System.Xml.XmlDocument();
 		
         myXmlDocument.LoadXml(textAsset.text);
-        System.Xml.XmlNode myXmlDocumentRoot = myXmlDocument.FirstChild;
+        System.Xml.XmlNode myXmlDocumentRoot = myXmlDocument.DocumentElement;
 		    
         foreach (System.Xml.XmlNode levelNode in myXmlDocumentRoot.ChildNodes)
         {
 			// Only nodes whose first child is text are reset to "none"; the change is made in
 			// memory only and never written back.
-			if(levelNode.FirstChild.NodeType==System.Xml.XmlNodeType.Text)
+			if(levelNode.FirstChild!=null && levelNode.FirstChild.NodeType==System.Xml.XmlNodeType.Text)
 				levelNode.InnerText = "none";
 		}
     }

@@ -4,7 +4,7 @@ using Xunit;
 public class LevelTests
 {
 	[Fact]
-	public void ThrottleOnBtn1RaisesSpeedAndGearAndBringsTheTruckToFinishThenNextLevelOpensLevel2()
+	public void ThrottleOnBtn1RaisesSpeedAndGearAndBringsTheTruckToFinishThenNextLevelOpensLevel2AlsoOnAReplay()
 	{
 		Play.Driving();
 		bikemove truck = Object.FindObjectOfType<bikemove>();
@@ -22,6 +22,11 @@ public class LevelTests
 		Assert.Equal(0, Time.timeScale);
 		Assert.Contains("scene: Level2", Play.Do("press NEXT LEVEL"));
 		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(new Vector3(0, 1, 0), Play.Find("body").transform.position);
+
+		// Level1 again from LEVELS: its NEXT LEVEL still opens Level2.
+		Play.Do("press LEVELS", "press Level1", "mouse truck1", "wait 1", "mouse helpScreen", "press #1", "put body 130 1 0");
+		Assert.Contains("scene: Level2", Play.Do("press NEXT LEVEL"));
 	}
 
 	[Fact]

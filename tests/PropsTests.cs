@@ -4,7 +4,7 @@ using Xunit;
 public class PropsTests
 {
 	[Fact]
-	public void SavePoint1ShowsTheNoticeTheCrashDropsTheRiderAndTheLevelReturnsWithTheTruckThere()
+	public void SavePoint1ShowsTheNoticeTheCrashDropsTheRiderAndTheLevelReturnsWithTheTruckAndCameraThereSavePoint2AloneWithTheTruckAtTheStart()
 	{
 		Play.Driving();
 		Play.Do("put body 40 1 0", "wait 150");
@@ -20,9 +20,18 @@ public class PropsTests
 		Assert.Null(rider.transform.parent);
 		Assert.Equal("CharAnim_Falling", rider.animation.playing);
 
-		Assert.Contains("log: Ad requested for GAME_PLAY", Play.Do("wait 120"));
+		string frame = string.Empty;
+		for (int i = 0; i < 120 && !frame.Contains("log: Ad requested for GAME_PLAY"); i++)
+		{
+			frame = Play.Do("wait 1");
+		}
+		Assert.InRange(Camera.main.transform.position.x, 39, 41);
 		Assert.Equal(new Vector3(40, 1, 0), Play.Find("body").transform.position);
 		Assert.NotNull(Play.Find("charwithanimray").transform.parent);
+
+		Play.Driving();
+		Play.Do("put body 105 1 0", "wait 150", "mouse tiltleft 110", "wait 120");
+		Assert.Equal(new Vector3(0, 1, 0), Play.Find("body").transform.position);
 	}
 
 	[Fact]

@@ -33,7 +33,7 @@ public class ScriptsTests
 	}
 
 	[Fact]
-	public void Bikemove3DrivesWhileSpaceIsHeldTurnsWithTiltAlwaysOffersResetAndFinishes()
+	public void Bikemove3DrivesWhileSpaceIsHeldTurnsWithTiltAlwaysOffersResetAndFinishesWithNextLevelOnLevel2AfterAReplay()
 	{
 		bikemove_3 truck = Load<bikemove_3>("bikemove_3");
 		Assert.Contains(Host.Buttons, b => b.Value == "Reset");
@@ -52,10 +52,12 @@ public class ScriptsTests
 		Assert.Contains(Host.Buttons, b => b.Value == "NEXT LEVEL");
 		Click("Reset");
 		Assert.Equal(0, Object.FindObjectOfType<bikemove_3>().transform.position.x);
+		Hold(KeyCode.Space, 600);
+		Assert.Contains("scene: Level2", Play.Do("press NEXT LEVEL"));
 	}
 
 	[Fact]
-	public void NewbikeAndNewbikecopyDriveBrakeTurnInTheAirAndCarryTheirWheelMeshes()
+	public void NewbikeAndNewbikecopyDriveStayBrakedDriveOnTheKeyboardTurnInTheAirAndCarryTheirWheelMeshes()
 	{
 		Newbike<newbike>();
 		Newbike<newbikecopy>();
@@ -72,10 +74,12 @@ public class ScriptsTests
 		Assert.Equal(15 / 2.7f, rear.motorTorque);
 		Assert.Equal(new Vector3(1.2f, 0.5f, 0), ((Transform)bike.WFmesh).position);
 		Click("Brake");
+		Host.Run(1);
 		Assert.Equal(800, rear.brakeTorque);
 		Assert.Equal(0, rear.motorTorque);
 
 		Hold(KeyCode.W, 5);
+		Assert.Equal(15 / 2.7f, rear.motorTorque);
 		Assert.Equal(Vector3.zero, body.torque);
 		body.transform.position = new Vector3(0, 5, 0);
 		Hold(KeyCode.W, 5);

@@ -9,7 +9,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void BrowsingToLockedTruck2ShowsItsLockAndATapOnItStaysThenPrevComesBackToTruck1()
+	public void BrowsingToLockedTruck2ShowsItsLockAndATapOnItStaysThenPrevComesBackToTruck1AndItsPlayButton()
 	{
 		Play.Start();
 		Play.Do("press START", "press Level1");
@@ -26,6 +26,7 @@ public class SelectionTests
 		Assert.Equal(0, Row());
 		Assert.DoesNotContain("btn_prev", back);
 		Assert.DoesNotContain("LockBtn", back);
+		Assert.Contains("playbtn", back);
 		Assert.Contains("scene: LoadingScene", Play.Do("mouse truck1"));
 		Assert.Equal("truck1", PlayerPrefs.GetString(GameEnums.SelctedC_VehName));
 	}
