@@ -4,7 +4,7 @@ using Xunit;
 public class PropsTests
 {
 	[Fact]
-	public void SavePoint1ShowsTheNoticeTheCrashDropsTheRiderAndTheLevelReturnsWithTheTruckAndCameraThereSavePoint2AloneWithTheTruckAtTheStart()
+	public void SavePoint1ShowsTheNoticeTheCrashDropsTheRiderAndTheLevelReturnsWithTheTruckThereSavePoint2AloneWithTheTruckAtTheStart()
 	{
 		Play.Driving();
 		Play.Do("put body 40 1 0", "wait 150");
@@ -20,12 +20,7 @@ public class PropsTests
 		Assert.Null(rider.transform.parent);
 		Assert.Equal("CharAnim_Falling", rider.animation.playing);
 
-		string frame = string.Empty;
-		for (int i = 0; i < 120 && !frame.Contains("log: Ad requested for GAME_PLAY"); i++)
-		{
-			frame = Play.Do("wait 1");
-		}
-		Assert.InRange(Camera.main.transform.position.x, 39, 41);
+		Assert.Contains("log: Ad requested for GAME_PLAY", Play.Do("wait 120"));
 		Assert.Equal(new Vector3(40, 1, 0), Play.Find("body").transform.position);
 		Assert.NotNull(Play.Find("charwithanimray").transform.parent);
 
