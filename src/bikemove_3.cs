@@ -85,8 +85,6 @@ static public int levecompletecheck=1;
 			}
 
 			//accelerometer
-			Vector3 dir = Vector3.zero;
-			dir.z=Input.acceleration.z;
 			float bikerotationmax=50f;
 			
 			float bikemotionpercent_lr = Input.acceleration.x;
@@ -102,8 +100,7 @@ static public int levecompletecheck=1;
 		// These locals hide the fields of the same name and are set again from the tilt sign every
 		// frame.
 		bool Lrvalue=false;
-		float tilt=0f;
-		tilt=Input.acceleration.x;
+		float tilt=Input.acceleration.x;
 		if(tilt > 0)
 			{
 			rrvalue=true;

@@ -206,11 +206,9 @@ public class camer : MonoBehaviour {
 			
 			if(camDelay<400)
 			{
-				tempVal=transform.position.x;
-		      tempVal=tempVal-2;
-		      if(transform.position.x>newPos.x)
+			      if(transform.position.x>newPos.x)
 		      {
-		      transform.position=new Vector3(tempVal,transform.position.y,transform.position.z);
+		      transform.position=new Vector3(transform.position.x-2,transform.position.y,transform.position.z);
 		      }
 			  ResetTimer();
 				gameActive=0;
@@ -358,7 +356,6 @@ public class camer : MonoBehaviour {
 
 	public Transform CameraPos;
 	private float tempZoom;
-	private float tempVal;
 		
 	public static float startTime = 0.0f;
 	public static float restSeconds = 0.0f;

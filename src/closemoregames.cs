@@ -37,7 +37,6 @@ public class closemoregames : MonoBehaviour {
 		}
  
 		
-		float temp=0;
 		GameObject exmisc=GameObject.Find("banner");
 
 		if (exmisc!=null)
@@ -45,8 +44,7 @@ public class closemoregames : MonoBehaviour {
 		{
 			// GUITexture positions are viewport fractions; h/(h+120) keeps the banner just under
 			// the top, e.g. 600/720 ≈ 0.83. Recomputed every frame.
-			temp=Screen.height+120;
-			float s=Screen.height/temp;
+			float s=Screen.height/(Screen.height+120f);
 			exmisc.transform.position = new Vector3 (exmisc.transform.position.x,s,exmisc.transform.position.z);
 		}
 		
@@ -57,11 +55,9 @@ public class closemoregames : MonoBehaviour {
 		{
 			
 			// At height 600, y = 600/680 ≈ 0.88 and x = 600/650 ≈ 0.92.
-			temp=Screen.height+80;
-			float newwebcloseposY=Screen.height/temp;
+			float newwebcloseposY=Screen.height/(Screen.height+80f);
 			
-			float ty=Screen.height+50;
-			float zx=Screen.height/ty;
+			float zx=Screen.height/(Screen.height+50f);
 			
 			exwebclose.transform.position = new Vector3 (zx,newwebcloseposY,exwebclose.transform.position.z);
 			

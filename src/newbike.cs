@@ -36,7 +36,7 @@ public int currentgear;
 // Use this for initialization
 void Start () 
 {
-rigidbody.centerOfMass= new Vector3(CoM.localPosition.x,CoM.localPosition.y,CoM.localPosition.z);
+rigidbody.centerOfMass= CoM.localPosition;
 }
 	
 // Update is called once per frame

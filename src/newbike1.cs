@@ -63,7 +63,7 @@ public class newbike1 : MonoBehaviour {
 	{
 
 
-		rigidbody.centerOfMass= new Vector3(CoM.localPosition.x,CoM.localPosition.y,CoM.localPosition.z);
+		rigidbody.centerOfMass= CoM.localPosition;
 }
 
 	

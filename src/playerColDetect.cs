@@ -59,7 +59,7 @@ public class playerColDetect : MonoBehaviour {
 
 		if(levelnotFailed)
 		{
-		Debug.DrawRay(new Vector3(tempPos2.x,tempPos2.y,tempPos2.z), transform.up, Color.green);
+		Debug.DrawRay(tempPos2, transform.up, Color.green);
 
 		RaycastHit hit;
 		// A hit within 1 unit above the probe counts as a crash; direction length does not change
@@ -70,7 +70,7 @@ public class playerColDetect : MonoBehaviour {
 			
 		// Adds a rigidbody so the rider falls freely; the level-failed flag below keeps this from
 		// repeating.
-		Rigidbody riggy = playerAnim.AddComponent<Rigidbody>();
+		playerAnim.AddComponent<Rigidbody>();
 	
 		playerAnim.animation.Play("CharAnim_Falling");
 		playerAnim.rigidbody.AddExplosionForce(10f,transform.position,10f);
@@ -90,10 +90,10 @@ public class playerColDetect : MonoBehaviour {
 		}
 		
 
-		Debug.DrawRay(new Vector3(tempPos3.x,tempPos3.y,tempPos3.z), transform.up, Color.green);
+		Debug.DrawRay(tempPos3, transform.up, Color.green);
 		
 		
-		Debug.DrawRay(new Vector3(tempPos4.x,tempPos4.y,tempPos4.z), transform.up, Color.green);
+		Debug.DrawRay(tempPos4, transform.up, Color.green);
 		}
 
 		if(tempLevelFailed)
