@@ -91,8 +91,8 @@ public class VehSelection : MonoBehaviour
 		GameObject r = GameObject.FindWithTag("bikeround");
 		
 		// The turn is a fixed step per frame, so the turn rate follows the frame rate.
-		r.transform.RotateAround (new Vector3(0, 1, 0), 0.005f );
-		rotobj.transform.RotateAround (new Vector3(0, 1, 0), 0.005f );
+		r.transform.RotateAround (Vector3.up, 0.005f );
+		rotobj.transform.RotateAround (Vector3.up, 0.005f );
 		
 		// This clears an unlock message left over from a locked truck, and shows the play button
 		// again, once the lock button is hidden.

@@ -17,7 +17,7 @@ public class playerColDetect : MonoBehaviour {
 
 
 
-	private Vector3 tempPos = new Vector3(1,0,0);
+	private Vector3 tempPos = Vector3.right;
 
 
 	// Use this for initialization
