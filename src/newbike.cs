@@ -22,9 +22,9 @@ private float[] Gears = {2.7f,2.2f,1.88f,1.44f,1.11f,0.93f,0.63f};
 	
 	
 
-private float MaxTorque=30f;
+private float MaxRpm=30f;
 
-private float Torque=30f;
+private float MinRpm=30f;
 
 private float Freno=-20f;
 private float engtorque=15f;
@@ -169,14 +169,14 @@ void shiftgears()
 
 		// engrpm is only read here, so whether either branch runs depends on its value set from
 		// outside; with both thresholds at 30 the branches meet at exactly 30.
-		if(engrpm>=MaxTorque)
+		if(engrpm>=MaxRpm)
 		{
 			int appropriategear=currentgear;
 			// Picks the lowest gear index whose ratio keeps front wheel rpm times ratio below the
 			// threshold; if none does, the gear is unchanged.
 			for(int i=0;i<Gears.Length;i++)
 			{
-				if(WheelF.rpm*Gears[i]<MaxTorque)
+				if(WheelF.rpm*Gears[i]<MaxRpm)
 				{
 					appropriategear=i;	
 					break;
@@ -185,7 +185,7 @@ void shiftgears()
 			currentgear=appropriategear;
 		}
 		
-			if(engrpm<=Torque)
+			if(engrpm<=MinRpm)
 		{
 		
 			this.appropriategear=currentgear;
@@ -193,7 +193,7 @@ void shiftgears()
 			// rpm times ratio above the threshold.
 			for(int i=Gears.Length-1;i>=0;i--)
 			{
-				if(WheelR.rpm*Gears[i]>Torque)
+				if(WheelR.rpm*Gears[i]>MinRpm)
 				{
 					this.appropriategear=i;	
 					break;

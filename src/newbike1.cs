@@ -47,8 +47,8 @@ public class newbike1 : MonoBehaviour {
 
 	private float[] Gears = {2.7f,2.2f,1.88f,1.44f,1.11f,0.93f,0.63f};
 	
-	private float Torque=30f;
-	private float MaxTorque=30f;
+	private float MinRpm=30f;
+	private float MaxRpm=30f;
 	
 	
 	private float Freno=-20f;
@@ -191,12 +191,12 @@ public class newbike1 : MonoBehaviour {
 	void shiftgears()
 	{
 		
-		if(engrpm>=MaxTorque)
+		if(engrpm>=MaxRpm)
 		{
 			int appropriategear=currentgear;
 			for(int i=0;i<Gears.Length;i++)
 			{
-				if(WheelF.rpm*Gears[i]<MaxTorque)
+				if(WheelF.rpm*Gears[i]<MaxRpm)
 				{
 					appropriategear=i;	
 					break;
@@ -206,13 +206,13 @@ public class newbike1 : MonoBehaviour {
 		}
 		
 		// Same gear search as the upshift branch but on the rear wheel from the highest gear down.
-		if(engrpm<=Torque)
+		if(engrpm<=MinRpm)
 		{
 			
 			this.appropriategear=currentgear;
 			for(int i=Gears.Length-1;i>=0;i--)
 			{
-				if(WheelR.rpm*Gears[i]>Torque)
+				if(WheelR.rpm*Gears[i]>MinRpm)
 				{
 					this.appropriategear=i;	
 					break;

@@ -22,9 +22,9 @@ private float[] Gears = {2.7f,2.2f,1.88f,1.44f,1.11f,0.93f,0.63f};
 	
 	
 
-private float MaxTorque=30f;
+private float MaxRpm=30f;
 
-private float Torque=30f;
+private float MinRpm=30f;
 
 private float Freno=-20f;
 private float engtorque=15f;
@@ -167,14 +167,14 @@ void shiftgears()
 
 		// engrpm is never set here, so shifting depends on an outside value; both thresholds are
 		// 30.
-		if(engrpm>=MaxTorque)
+		if(engrpm>=MaxRpm)
 		{
 			int appropriategear=currentgear;
 			// Lowest gear whose ratio keeps front rpm times ratio under the threshold; unchanged
 			// if none.
 			for(int i=0;i<Gears.Length;i++)
 			{
-				if(WheelF.rpm*Gears[i]<MaxTorque)
+				if(WheelF.rpm*Gears[i]<MaxRpm)
 				{
 					appropriategear=i;	
 					break;
@@ -183,14 +183,14 @@ void shiftgears()
 			currentgear=appropriategear;
 		}
 		
-			if(engrpm<=Torque)
+			if(engrpm<=MinRpm)
 		{
 		
 			this.appropriategear=currentgear;
 			// Highest gear whose ratio lifts rear rpm times ratio over the threshold.
 			for(int i=Gears.Length-1;i>=0;i--)
 			{
-				if(WheelR.rpm*Gears[i]>Torque)
+				if(WheelR.rpm*Gears[i]>MinRpm)
 				{
 					this.appropriategear=i;	
 					break;
