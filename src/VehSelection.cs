@@ -86,12 +86,12 @@ public class VehSelection : MonoBehaviour
 	void Update()
 	{
 		fromvehicle = true;
-		// An object tagged bikeround must exist in the scene, or r is null and the next line
-		// throws.
-		GameObject r = GameObject.FindWithTag("bikeround");
+		// An object tagged bikeround must exist in the scene, or bikeRound is null and the next
+		// line throws.
+		GameObject bikeRound = GameObject.FindWithTag("bikeround");
 		
 		// The turn is a fixed step per frame, so the turn rate follows the frame rate.
-		r.transform.RotateAround (Vector3.up, 0.005f );
+		bikeRound.transform.RotateAround (Vector3.up, 0.005f );
 		rotobj.transform.RotateAround (Vector3.up, 0.005f );
 		
 		// This clears an unlock message left over from a locked truck, and shows the play button

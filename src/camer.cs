@@ -104,19 +104,19 @@ public class camer : MonoBehaviour {
 
 		playerPoint=GameObject.Find("playerPoint");
 
-		GameObject player2=(GameObject) Instantiate(Resources.Load(bikeToLoad));
+		GameObject bike=(GameObject) Instantiate(Resources.Load(bikeToLoad));
 		
 		// With no save point, or save points off, the truck spawns at playerPoint; a set savePoint1
 		// moves it to the saved position, and the flag is cleared once the camera is placed.
 		if(savePoint1==false || noSavePoints)
 		{
-		player2.transform.position = playerPoint.transform.position;
+		bike.transform.position = playerPoint.transform.position;
 		}
 		if(noSavePoints==false)
 		{
 			if(savePoint1==true)
 			{
-				player2.transform.position = BodyTriggerCs.SavedPos;	
+				bike.transform.position = BodyTriggerCs.SavedPos;	
 			}
 		}
 		

@@ -9,10 +9,10 @@ public class closemoregames : MonoBehaviour {
 		this.GetComponentInChildren<GUITexture>().enabled=false;
 		
 		
-		GameObject extmisc=GameObject.Find("banner");
-		if (extmisc!=null)
+		GameObject banner=GameObject.Find("banner");
+		if (banner!=null)
 		{
-			extmisc.GetComponentInChildren<GUITexture>().enabled=false; 
+			banner.GetComponentInChildren<GUITexture>().enabled=false; 
 		}
 		
 		
@@ -28,38 +28,38 @@ public class closemoregames : MonoBehaviour {
 				this.GetComponentInChildren<GUITexture>().enabled=false; 
 
 				 
-				GameObject extmisc=GameObject.Find("banner");
-				if (extmisc!=null)
+				GameObject banner=GameObject.Find("banner");
+				if (banner!=null)
 				{
-					extmisc.GetComponentInChildren<GUITexture>().enabled=false; 
+					banner.GetComponentInChildren<GUITexture>().enabled=false; 
 				}
 			}
 		}
  
 		
-		GameObject exmisc=GameObject.Find("banner");
+		GameObject bannerToPlace=GameObject.Find("banner");
 
-		if (exmisc!=null)
+		if (bannerToPlace!=null)
 
 		{
 			// GUITexture positions are viewport fractions; h/(h+120) keeps the banner just under
 			// the top, e.g. 600/720 ≈ 0.83. Recomputed every frame.
-			float s=Screen.height/(Screen.height+120f);
-			exmisc.transform.position = new Vector3 (exmisc.transform.position.x,s,exmisc.transform.position.z);
+			float bannerPosY=Screen.height/(Screen.height+120f);
+			bannerToPlace.transform.position = new Vector3 (bannerToPlace.transform.position.x,bannerPosY,bannerToPlace.transform.position.z);
 		}
 		
-		GameObject exwebclose=GameObject.Find("webclose");
+		GameObject webclose=GameObject.Find("webclose");
 
-		if (exwebclose!=null)
+		if (webclose!=null)
 
 		{
 			
 			// At height 600, y = 600/680 ≈ 0.88 and x = 600/650 ≈ 0.92.
 			float newwebcloseposY=Screen.height/(Screen.height+80f);
 			
-			float zx=Screen.height/(Screen.height+50f);
+			float newwebcloseposX=Screen.height/(Screen.height+50f);
 			
-			exwebclose.transform.position = new Vector3 (zx,newwebcloseposY,exwebclose.transform.position.z);
+			webclose.transform.position = new Vector3 (newwebcloseposX,newwebcloseposY,webclose.transform.position.z);
 			
 			
 			}
@@ -72,16 +72,16 @@ public class closemoregames : MonoBehaviour {
 	public static void enableClose()
 	{ 
 		// Find returns null when no active object has this name.
-		GameObject extmisc=GameObject.Find("banner");
-		if (extmisc!=null)
+		GameObject banner=GameObject.Find("banner");
+		if (banner!=null)
 		{
-			extmisc.GetComponentInChildren<GUITexture>().enabled=true; 
+			banner.GetComponentInChildren<GUITexture>().enabled=true; 
 		}
 		
-		GameObject exwebclose=GameObject.Find("webclose");
-		if (exwebclose!=null)
+		GameObject webclose=GameObject.Find("webclose");
+		if (webclose!=null)
 		{
-			exwebclose.GetComponentInChildren<GUITexture>().enabled=true; 
+			webclose.GetComponentInChildren<GUITexture>().enabled=true; 
 		}
 
 		

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class cyviza_facebook : MonoBehaviour {
-	string mystring;
+	string shareMessage;
 	// Use this for initialization
 	void Start () {
 	
@@ -23,10 +23,10 @@ public class cyviza_facebook : MonoBehaviour {
 			if(name=="ShareonFB")
 			{
 				
-				mystring="Hi! friends im playing Monster Stunt 3D game https://itunes.apple.com/us/app/monster-stunt-3d/idYOUR_APP_ID?ls=1&mt=8";
+				shareMessage="Hi! friends im playing Monster Stunt 3D game https://itunes.apple.com/us/app/monster-stunt-3d/idYOUR_APP_ID?ls=1&mt=8";
 			}
 			else if(name=="ShareonFBg")
 			{
-				mystring="Hi! friends im playing Monster Stunt 3D game https://itunes.apple.com/us/app/monster-stunt-3d/idYOUR_APP_ID?ls=1&mt=8";
+				shareMessage="Hi! friends im playing Monster Stunt 3D game https://itunes.apple.com/us/app/monster-stunt-3d/idYOUR_APP_ID?ls=1&mt=8";
 			}}}
 }

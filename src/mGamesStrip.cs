@@ -17,11 +17,11 @@ public class mGamesStrip : MonoBehaviour {
     {
         // The 100x100 size is only a placeholder; LoadImageIntoTexture resizes the texture to the
         // downloaded image.
-        Texture2D tt = new Texture2D(100, 100);
+        Texture2D texture = new Texture2D(100, 100);
         WWW www2 = new WWW(gameImg);
         yield return www2;
-        www2.LoadImageIntoTexture(tt);
-        guiTexture.texture = tt;
+        www2.LoadImageIntoTexture(texture);
+        guiTexture.texture = texture;
     }
 	
 }

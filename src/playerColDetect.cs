@@ -121,7 +121,7 @@ public class playerColDetect : MonoBehaviour {
 	}
 	
 	
-	IEnumerator MyMethod()
+	IEnumerator WaitAndReloadLevel()
 	{
 		
 		yield return new WaitForSeconds(2);
